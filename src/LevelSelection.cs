@@ -528,18 +528,17 @@ public class LevelSelection : MonoBehaviour
     }
     public void OnYoutubeChannelsubscribe()
     {
-        // The panel and button are destroyed, not just hidden, so any later SetActive on these
-        // fields in this scene hits a destroyed object.
-        Object.Destroy(YoutubePanel);
-        Object.Destroy(YoutubeButton);
+        // Hidden, not destroyed, because OnTrainSelect still sets these fields active or inactive.
+        YoutubePanel.SetActive(false);
+        YoutubeButton.SetActive(false);
         PlayerPrefs.SetInt("Youtube", 1);
         Application.OpenURL("https://www.youtube.com/channel/EXAMPLE_CHANNEL_ID?sub_confirmation=1");
         SelectButton.SetActive(true);
     }
     public void OnFiveStarRate()
     {
-        Object.Destroy(RateButton);
-        Object.Destroy(RatePanel);
+        RateButton.SetActive(false);
+        RatePanel.SetActive(false);
         PlayerPrefs.SetInt("Rate", 1);
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.train.game");
         SelectButton.SetActive(true);

@@ -9,16 +9,6 @@ public class SoundOnOff : MonoBehaviour
 
     public GameObject SoundButton;
 
-    /// <summary>
-    /// Start runs after Awake and unconditionally unpauses the audio and shows the on sprite,
-    /// overriding the saved state that Awake applied.
-    /// </summary>
-    void Start()
-    {
-        AudioListener.pause = false;
-        SoundButton.GetComponent<Image>().sprite = SoundOnSprite;
-    }
-
     void Awake()
     {
         // A missing key reads as 0, so the first launch starts with sound off.

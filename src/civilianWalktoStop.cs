@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Switched on by TrainController at a later stop: walks the citizen from the train to target,
+/// the stop's exit, then switches itself off.
+/// </summary>
+public class civilianWalktoStop : MonoBehaviour
+{
+    public Transform target;
+    public float speed = 2f;
+
+    void Update()
+    {
+        transform.position = Vector3.MoveTowards(transform.position, target.position, speed * Time.deltaTime);
+        if (transform.position == target.position)
+            enabled = false;
+    }
+}
