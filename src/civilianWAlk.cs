@@ -11,11 +11,19 @@ public class civilianWAlk : MonoBehaviour
 
     void Update()
     {
-        transform.position = Vector3.MoveTowards(transform.position, target.position, speed * Time.deltaTime);
-        if (transform.position == target.position)
+        if (Step(transform, target, speed))
         {
             enabled = false;
             gameObject.SetActive(false);
         }
+    }
+
+    /// <summary>
+    /// Moves walker toward target at speed per second; true once it stands there.
+    /// </summary>
+    public static bool Step(Transform walker, Transform target, float speed)
+    {
+        walker.position = Vector3.MoveTowards(walker.position, target.position, speed * Time.deltaTime);
+        return walker.position == target.position;
     }
 }

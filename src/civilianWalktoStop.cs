@@ -11,8 +11,7 @@ public class civilianWalktoStop : MonoBehaviour
 
     void Update()
     {
-        transform.position = Vector3.MoveTowards(transform.position, target.position, speed * Time.deltaTime);
-        if (transform.position == target.position)
+        if (civilianWAlk.Step(transform, target, speed))
             enabled = false;
     }
 }
