@@ -14,24 +14,46 @@ public static class Game
 {
     static readonly string[] Prefs = { "Level", "Mode", "Envio", "Train", "MissionCheck", "Youtube", "Rate", "SoundOnOrOff" };
 
+    static Dictionary<object, string> built = new Dictionary<object, string>();
+
     /// <summary>A fresh start: the AdsManager object first, as the game's first scene makes it, then the menu.</summary>
-    public static void Start()
+    public static string Start()
     {
         EngineHost.Reset();
         new GameObject("AdsManager").AddComponent<AdsManager>();
         Scenes.Register();
-        EngineHost.LoadScene("MainMenu");
+        return Capture(() => EngineHost.LoadScene("MainMenu"));
     }
 
     /// <summary>Runs one command and returns what it printed: the game's own lines, then what changed.</summary>
     public static string Command(string line)
+    {
+        return Capture(() => Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)));
+    }
+
+    /// <summary>Called by each scene builder, so that what the scripts change in a scene as it loads is told too.</summary>
+    public static void SceneBuilt()
+    {
+        built = Snapshot();
+    }
+
+    static string Capture(Action action)
     {
         var output = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(output);
         try
         {
-            Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+            string scene = EngineHost.LoadedScene;
+            Dictionary<object, string> before = Snapshot();
+            action();
+            foreach (KeyValuePair<object, string> line in built)
+                before.TryAdd(line.Key, line.Value);
+            foreach (KeyValuePair<object, string> now in Snapshot())
+                if (before.TryGetValue(now.Key, out string was) && was != now.Value)
+                    Console.WriteLine(now.Value);
+            if (scene != EngineHost.LoadedScene)
+                Console.WriteLine("scene " + EngineHost.LoadedScene + " loaded");
         }
         finally
         {
@@ -44,19 +66,12 @@ public static class Game
     {
         if (words.Length == 0)
             return;
-        string scene = EngineHost.LoadedScene;
-        Dictionary<object, string> before = Snapshot();
         if (words[0] == "wait" && words.Length > 1)
             EngineHost.RunFrames((int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / EngineHost.FrameTime));
         else if ((words[0] == "enter" || words[0] == "stay") && words.Length > 1)
             Touch(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerStay", words[1]);
         else
             Press(words[0], words.Length > 1 ? int.Parse(words[1]) : null);
-        foreach (KeyValuePair<object, string> now in Snapshot())
-            if (before.TryGetValue(now.Key, out string was) && was != now.Value)
-                Console.WriteLine(now.Value);
-        if (scene != EngineHost.LoadedScene)
-            Console.WriteLine("scene " + EngineHost.LoadedScene + " loaded");
     }
 
     /// <summary>Clicks the active button of that name, or calls the handler of that name as a button's On Click does.</summary>

@@ -6,8 +6,7 @@ public static class Program
 {
     public static void Main()
     {
-        Game.Start();
-        Console.WriteLine("scene MainMenu loaded");
+        Console.Write(Game.Start());
         string line;
         while (!EngineHost.HasQuit && (line = Console.ReadLine()) != null)
             Console.Write(Game.Command(line));

@@ -11,11 +11,20 @@ public static class Scenes
 {
     public static void Register()
     {
-        EngineHost.RegisterScene("MainMenu", MainMenu);
-        EngineHost.RegisterScene("GamePlay", Level);
-        EngineHost.RegisterScene("SnowScene", Level);
-        EngineHost.RegisterScene("RockyScene", Level);
-        EngineHost.RegisterScene("Loading", () => Make("Loading").AddComponent<Loading>());
+        Register("MainMenu", MainMenu);
+        Register("GamePlay", Level);
+        Register("SnowScene", Level);
+        Register("RockyScene", Level);
+        Register("Loading", () => Make("Loading").AddComponent<Loading>());
+    }
+
+    static void Register(string name, Action build)
+    {
+        EngineHost.RegisterScene(name, () =>
+        {
+            build();
+            Game.SceneBuilt();
+        });
     }
 
     static GameObject Make(string name, GameObject parent = null, bool active = true, string tag = "Untagged", float x = 0)
