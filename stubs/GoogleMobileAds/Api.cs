@@ -24,10 +24,7 @@ namespace GoogleMobileAds.Api
         public override string ToString() { return name; }
     }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message;
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
     public class CustomNativeEventArgs : EventArgs { }
 
@@ -38,7 +35,6 @@ namespace GoogleMobileAds.Api
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { client.CreateBannerView(adUnitId, adSize, position); }
 
         public void LoadAd(AdRequest request) { client.LoadAd(request); }
-        public void Show() { client.ShowBannerView(); }
         public void Hide() { client.HideBannerView(); }
         public void Destroy() { client.DestroyBannerView(); }
     }
@@ -52,6 +48,5 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { client.LoadAd(request); }
         public bool IsLoaded() { return client.IsLoaded(); }
         public void Show() { client.ShowInterstitial(); }
-        public void Destroy() { client.DestroyInterstitial(); }
     }
 }
