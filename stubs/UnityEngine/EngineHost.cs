@@ -71,7 +71,7 @@ namespace UnityEngine
             StartPending();
             foreach (MonoBehaviour behaviour in Running()) Call(behaviour, "Update");
             foreach (Repeat repeat in repeats.ToList())
-                for (; repeat.next <= scaledTime + 1e-6 && !repeat.owner.destroyed; repeat.next += repeat.rate) Call(repeat.owner, repeat.name);
+                for (; repeat.next <= scaledTime + 1e-6; repeat.next += repeat.rate) Call(repeat.owner, repeat.name);
             foreach (Routine routine in routines.ToList())
                 if (routines.Contains(routine) && scaledTime + 1e-6 >= routine.wakeAt) Step(routine);
             foreach (MonoBehaviour behaviour in Running()) Call(behaviour, "LateUpdate");
@@ -98,7 +98,7 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> Running()
         {
-            return Behaviours().Where(b => b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed);
+            return Behaviours().Where(b => b.started && b.enabled && b.gameObject.activeInHierarchy);
         }
 
         static void StartPending()
