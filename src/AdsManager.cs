@@ -36,19 +36,22 @@ public class AdsManager : MonoBehaviour
 
     void ShowBanner(AdPosition position)
     {
-        if (bannerView != null)
-            bannerView.Destroy();
-        bannerView = new BannerView(BannerId, AdSize.SmartBanner, position);
-        bannerView.LoadAd(new AdRequest.Builder().Build());
+        bannerView = Replace(bannerView, BannerId, AdSize.SmartBanner, position);
     }
 
     // Panel ads replace each other: only one medium rectangle is up at a time.
     void ShowPanelAd(AdPosition position)
     {
-        if (panelView != null)
-            panelView.Destroy();
-        panelView = new BannerView(PanelAdId, AdSize.MediumRectangle, position);
-        panelView.LoadAd(new AdRequest.Builder().Build());
+        panelView = Replace(panelView, PanelAdId, AdSize.MediumRectangle, position);
+    }
+
+    BannerView Replace(BannerView old, string adUnitId, AdSize size, AdPosition position)
+    {
+        if (old != null)
+            old.Destroy();
+        BannerView view = new BannerView(adUnitId, size, position);
+        view.LoadAd(new AdRequest.Builder().Build());
+        return view;
     }
 
     public void ShowSmartBannerAtTop()

@@ -12,8 +12,9 @@ namespace GoogleMobileAds.Api
         bool isBanner;
         bool loaded;
 
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<EventArgs> OnAdOpening;
+        // Nothing in the game listens to the ad events, so the stand-in keeps no listeners.
+        public event EventHandler<EventArgs> OnAdLoaded { add { } remove { } }
+        public event EventHandler<EventArgs> OnAdOpening { add { } remove { } }
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad { add { } remove { } }
         public event EventHandler<EventArgs> OnAdClosed { add { } remove { } }
         public event EventHandler<EventArgs> OnAdLeavingApplication { add { } remove { } }
@@ -27,7 +28,6 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request)
         {
             loaded = true;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
             if (isBanner) ShowBannerView();
             else Debug.Log("ad: interstitial loaded");
         }
@@ -48,7 +48,6 @@ namespace GoogleMobileAds.Api
         {
             if (!loaded) return;
             loaded = false;
-            OnAdOpening?.Invoke(this, EventArgs.Empty);
             Report("shown");
         }
 
