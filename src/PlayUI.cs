@@ -112,21 +112,21 @@ public class PlayUI : MonoBehaviour
         if (PlayerPrefs.GetInt("Train") == 0)
         {
 
-            RedTrain.gameObject.SetActive(true);
-            YellowTrainOld.gameObject.SetActive(false);
-            YellowTrain.gameObject.SetActive(false);
+            RedTrain.SetActive(true);
+            YellowTrainOld.SetActive(false);
+            YellowTrain.SetActive(false);
         }
         else if (PlayerPrefs.GetInt("Train") == 1)
         {
-            YellowTrainOld.gameObject.SetActive(true);
-            RedTrain.gameObject.SetActive(false);
-            YellowTrain.gameObject.SetActive(false);
+            YellowTrainOld.SetActive(true);
+            RedTrain.SetActive(false);
+            YellowTrain.SetActive(false);
         }
         else if (PlayerPrefs.GetInt("Train") == 2)
         {
-            YellowTrain.gameObject.SetActive(true);
-            RedTrain.gameObject.SetActive(false);
-            YellowTrainOld.gameObject.SetActive(false);
+            YellowTrain.SetActive(true);
+            RedTrain.SetActive(false);
+            YellowTrainOld.SetActive(false);
         }
 
     }

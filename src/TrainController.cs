@@ -44,11 +44,9 @@ public class TrainController : MonoBehaviour
         Time.timeScale = 1;          // Sets Time to One in Start 
         AdsManager.Instance.GamePlayAd(); // Play Gameplay Ad Using AdsManager Script
         insta = this;                // Singleton Instance
-        Button btn = StopButton.GetComponent<Button>();   // Get BreakButton 
-        btn.onClick.AddListener(BrakePress);         // Add BreakPress function onClick
+        StopButton.onClick.AddListener(BrakePress);         // Add BreakPress function onClick
 
-        Button btn2 = CamButton.GetComponent<Button>();   // Get CamButton 
-        btn2.onClick.AddListener(OnClickCamButton);         // Add OnClickCamButton function onClick
+        CamButton.onClick.AddListener(OnClickCamButton);         // Add OnClickCamButton function onClick
 
         HeadLight.SetActive(false);           // Disable HeadLight at Game Start
         // Without this reset a restarted level would continue the previous attempt's stop count.
@@ -112,7 +110,7 @@ public class TrainController : MonoBehaviour
             {
                 // Level 2 only: starts the animated green train's Animator; Barrier2 later
                 // activates that same object.
-                GameObject.Find("Levels").transform.FindChild("Level2").transform.FindChild("AnimatedGreenTrainLevel2").GetComponent<Animator>().enabled = true;
+                GameObject.Find("Levels").transform.FindChild("Level2").FindChild("AnimatedGreenTrainLevel2").GetComponent<Animator>().enabled = true;
             }
 
         }
@@ -125,7 +123,7 @@ public class TrainController : MonoBehaviour
 
             if (PlayerPrefs.GetInt("Level") == 2)
             {
-                GameObject.Find("Levels").transform.FindChild("Level2").transform.FindChild("AnimatedGreenTrainLevel2").gameObject.SetActive(true);
+                GameObject.Find("Levels").transform.FindChild("Level2").FindChild("AnimatedGreenTrainLevel2").gameObject.SetActive(true);
             }
 
         }

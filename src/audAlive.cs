@@ -9,7 +9,7 @@ public class audAlive : MonoBehaviour {
 
 
 	void Awake () {
-		DontDestroyOnLoad (transform.gameObject);
+		DontDestroyOnLoad (gameObject);
 	}
 		
 }
