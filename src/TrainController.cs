@@ -24,7 +24,7 @@ public class TrainController : MonoBehaviour
     /// Static, so it survives scene reloads; it counts stoppers braked at, and stops one to three
     /// each move different citizens.
     /// </summary>
-    static int stopTimer = 0;            // use for Check Train has More Stoppers
+    static int stopCount = 0;            // use for Check Train has More Stoppers
 
     bool headligh = false;               // use for Checking Headlight EnableD Or Disabled 
     public GameObject[] citizenO;        // use for citizen Object Array
@@ -50,7 +50,7 @@ public class TrainController : MonoBehaviour
 
         HeadLight.SetActive(false);           // Disable HeadLight at Game Start
         // Without this reset a restarted level would continue the previous attempt's stop count.
-        stopTimer = 0;                        // Set stopTimer to 0
+        stopCount = 0;                        // Set stopCount to 0
     }
 
     
@@ -201,16 +201,16 @@ public class TrainController : MonoBehaviour
                 stopitHere = true;
                 nowmoveTrain = true;
                 // Counts once per stopper, because that stopper's collider is disabled below.
-                stopTimer = stopTimer + 1;
+                stopCount = stopCount + 1;
 
-                if (stopTimer == 1)               // FIrst Time Stops 
+                if (stopCount == 1)               // FIrst Time Stops 
                 {
                     // citizenO needs at least two entries here and four by the second stop; stops
                     // after the third change no citizens.
                     citizenO[0].GetComponent<civilianWAlk>().enabled = true;
                     citizenO[1].GetComponent<civilianWAlk>().enabled = true;
                 }
-                else if (stopTimer == 2)                     // Second Time Stops
+                else if (stopCount == 2)                     // Second Time Stops
                 {
                     citizenO[0].SetActive(true);
                     citizenO[1].SetActive(true);
@@ -223,7 +223,7 @@ public class TrainController : MonoBehaviour
                     citizenO[3].GetComponent<civilianWAlk>().enabled = true;
                 }
 
-                else if (stopTimer == 3)      // Third Time Stops
+                else if (stopCount == 3)      // Third Time Stops
                 {
                     citizenO[2].SetActive(true);
                     citizenO[3].SetActive(true);
@@ -232,7 +232,7 @@ public class TrainController : MonoBehaviour
                 }
 
                 ShowHand.SetActive(false);      // Disable Hand
-                StartCoroutine(falses());
+                StartCoroutine(HideHand());
                 other.gameObject.GetComponent<Collider>().enabled = false;  // Disable Again all Colliders
             }
         }
@@ -244,7 +244,7 @@ public class TrainController : MonoBehaviour
     /// <summary>
     /// Hides the hand after 4 seconds of scaled time.
     /// </summary>
-    IEnumerator falses()  // Hand Active true And false 
+    IEnumerator HideHand()
     {
         yield return new WaitForSeconds(4.0f);
         ShowHand.SetActive(false);
