@@ -366,9 +366,9 @@ public class LevelSelection : MonoBehaviour
     /// Level numbers start at 1, and PlayUI maps level n to Levels[n-1]. Only levels 1 to 3 are
     /// handled there.
     /// </summary>
-    public void OnLevelSelect(int l)
+    public void OnLevelSelect(int level)
     {
-        PlayerPrefs.SetInt("Level", l);
+        PlayerPrefs.SetInt("Level", level);
         // The coroutine is started by name, so renaming Loadding would break this call without any
         // compile error.
         StartCoroutine("Loadding");
@@ -391,9 +391,9 @@ public class LevelSelection : MonoBehaviour
     /// Same flow as OnLevelSelect but loads the rocky scene; the level number shares the same Level
     /// key.
     /// </summary>
-    public void OnLevelSelectRock(int R)
+    public void OnLevelSelectRock(int level)
     {
-        PlayerPrefs.SetInt("Level", R);
+        PlayerPrefs.SetInt("Level", level);
         StartCoroutine("LoaddingR");
 
     }
@@ -408,9 +408,9 @@ public class LevelSelection : MonoBehaviour
         SceneManager.LoadScene("RockyScene");
     }
 
-    public void OnLevelSelectSnow(int S)
+    public void OnLevelSelectSnow(int level)
     {
-        PlayerPrefs.SetInt("Level", S);
+        PlayerPrefs.SetInt("Level", level);
         StartCoroutine("LoaddingS");
 
     }
