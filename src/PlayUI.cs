@@ -84,14 +84,16 @@ public class PlayUI : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(1f);
+            // A completed level ends the countdown, so it can no longer fail.
+            if (LevelCompletePanel.activeSelf)
+                yield break;
             time--;
             // time is an int, so the division truncates; 125 gives "02:05".
             string minutes = Mathf.Floor(time / 60).ToString("00");
             string seconds = Mathf.Floor(time % 60).ToString("00");
             TimeText.text = minutes + ":" + seconds;
 
-            // The loop never ends, so after reaching zero it re-triggers the fail ads and panel
-            // every second, with time going negative.
+            // At zero the level fails once and the countdown ends.
             if (time <= 0)
             {
                 // Near zero rather than zero, so WaitForSeconds, which uses scaled time, still
@@ -104,6 +106,7 @@ public class PlayUI : MonoBehaviour
                 
                 LevelFailedPanel.SetActive(true);
                 AudioListener.volume = 1;
+                yield break;
             }
         }
     }

@@ -33,6 +33,8 @@ public class LevelTests : HostTest
         Assert.Equal("00:00", TimeText);
         Assert.True(Shown("LevelFailedPanel"));
         Assert.Equal(0.001f, Time.timeScale);
+        Assert.DoesNotContain("ad: interstitial shown", Do("wait 1001"));
+        Assert.Equal("00:00", TimeText);
     }
 
     [Fact]
@@ -147,6 +149,8 @@ public class LevelTests : HostTest
         Assert.False(Shown("LevelCompletePanel"));
         Assert.Contains("ad: interstitial shown", Do("wait 0.2"));
         Assert.True(Shown("LevelCompletePanel"));
+        Do("wait 180");
+        Assert.False(Shown("LevelFailedPanel"));
     }
 
     [Theory]
