@@ -490,6 +490,14 @@ public class LevelSelection : MonoBehaviour
                     RateButton.SetActive(true);
                                      RatePanel.SetActive(true);
                 }
+            // Rated already: the subscribe prompt of the old yellow train goes and the yellow
+            // train can be selected.
+            else
+            {
+                YoutubeButton.SetActive(false);
+                YoutubePanel.SetActive(false);
+                SelectButton.SetActive(true);
+            }
 
             
             

@@ -58,6 +58,12 @@ public class MenuTests : HostTest
         Do("OnClickBackTrainSelection");
         Assert.True(Shown("MainPanel"));
         Assert.False(Shown("TrainSelectionPanel"));
+
+        PlayerPrefs.SetInt("Rate", 1);
+        Do("OnClicPlay", "OnTrainSelect", "OnTrainSelect");
+        Assert.True(Shown("YellowTrain"));
+        Assert.True(Shown("SelectButton"));
+        Assert.False(Shown("YoutubePanel"));
     }
 
     [Fact]
