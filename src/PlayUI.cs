@@ -170,6 +170,7 @@ public class PlayUI : MonoBehaviour
     {
         // Stopping by name works only because TimeLeft was also started by name.
         StopCoroutine("TimeLeft");
+        Time.timeScale = 0;
         AdsManager.Instance.DestroyAllAds();
         AdsManager.Instance.HideBanner();
         AdsManager.Instance.FailPanelAd();

@@ -54,12 +54,14 @@ public class LevelTests : HostTest
         Assert.True(Shown("LevelPausePanel"));
         Assert.False(Shown("PlayUI"));
         Assert.Equal(0, AudioListener.volume);
+        Assert.Equal(0, Time.timeScale);
         Do("wait 3");
         Assert.Equal("02:58", TimeText);
         Do("OnResumeButton");
         Assert.False(Shown("LevelPausePanel"));
         Assert.True(Shown("PlayUI"));
         Assert.Equal(1, AudioListener.volume);
+        Assert.Equal(1, Time.timeScale);
         Do("wait 1");
         Assert.Equal("02:57", TimeText);
     }
