@@ -221,6 +221,8 @@ public class LevelTests : HostTest
         Assert.False(blinker.enabled);
         Do("wait 0.2");
         Assert.True(blinker.enabled);
+        Do("OnClickNext");
+        Assert.Same(music, Assert.Single(EngineHost.Objects, o => o.name == "Music"));
     }
 
     [Fact]

@@ -85,7 +85,7 @@ namespace UnityEngine
 
         static GameObject Root(GameObject o) { return o.transform.parent == null ? o : Root(o.transform.parent.gameObject); }
 
-        static void Destroy(GameObject o)
+        internal static void Destroy(GameObject o)
         {
             o.destroyed = true;
             foreach (Component c in o.components) c.destroyed = true;

@@ -12,6 +12,8 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return o is not null && !o.destroyed; }
 
         public static void DontDestroyOnLoad(Object target) { ((GameObject)target).kept = true; }
+
+        public static void Destroy(Object target) { EngineHost.Destroy((GameObject)target); }
     }
 
     public class GameObject : Object
