@@ -89,8 +89,9 @@ public class TrainController : MonoBehaviour
 
 
             // Advances only when finishing the highest unlocked level: Level 3 with MissionCheck 3
-            // makes it 4, and replaying Level 2 then leaves it at 4. Unset keys read as 0.
-            if (PlayerPrefs.GetInt("MissionCheck") == PlayerPrefs.GetInt("Level"))
+            // makes it 4, and replaying Level 2 then leaves it at 4. Level 1 is always unlocked, so
+            // an unset MissionCheck, which reads as 0, counts as 1.
+            if (Mathf.Max(PlayerPrefs.GetInt("MissionCheck"), 1) == PlayerPrefs.GetInt("Level"))
             {
                 PlayerPrefs.SetInt("MissionCheck", PlayerPrefs.GetInt("Level") + 1);
             }

@@ -141,6 +141,7 @@ public class LevelTests : HostTest
     [Theory]
     [InlineData(2, 2, 3)]
     [InlineData(3, 1, 3)]
+    [InlineData(0, 1, 2)]
     public void EndPointCompletesTheLevelAndRaisesMissionCheckOnlyFromTheHighestLevel(int missionCheck, int level, int raised)
     {
         PlayerPrefs.SetInt("MissionCheck", missionCheck);

@@ -68,5 +68,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Floor(float f) { return MathF.Floor(f); }
+
+        public static int Max(int a, int b) { return Math.Max(a, b); }
     }
 }
