@@ -84,8 +84,8 @@ public class PlayUI : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(1f);
-            // A completed level ends the countdown, so it can no longer fail.
-            if (LevelCompletePanel.activeSelf)
+            // A completed or failed level ends the countdown, so it can no longer fail.
+            if (LevelCompletePanel.activeSelf || LevelFailedPanel.activeSelf)
                 yield break;
             time--;
             // time is an int, so the division truncates; 125 gives "02:05".

@@ -166,6 +166,7 @@ public class LevelTests : HostTest
         Play("OnClickJungle", "OnClickEasy", "OnLevelSelect", 1);
         Assert.Contains("ad: interstitial shown", Do("enter " + tag));
         Assert.True(Shown("LevelFailedPanel"));
+        Assert.DoesNotContain("ad: interstitial shown", Do("wait 180"));
     }
 
     [Theory]
